@@ -1,0 +1,73 @@
+using ChartboostSDK;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public class CharacterSelectionTests
+{
+    const string AllLocked = "backButton boyCharacter dogLock catLock birdLock play";
+    const string AllUnlocked = "backButton boyCharacter dogCharacter catCharacter birdCharacter play";
+
+    public CharacterSelectionTests()
+    {
+        PlayerPrefs.DeleteAll();
+        if (Chartboost.hasInterstitial(CBLocation.Default)) Chartboost.showInterstitial(CBLocation.Default);
+        SceneManager.loadedScene = null;
+        CharacterSelectionScript.character = 0;
+    }
+
+    [Theory]
+    [InlineData("boyCharacter", 1)]
+    [InlineData("dogCharacter", 2)]
+    [InlineData("catCharacter", 3)]
+    [InlineData("birdCharacter", 4)]
+    public void PickingACharacterStoresItsNumberAndLoadsFirstScene(string button, int number)
+    {
+        PlayerPrefs.SetInt("all", 1);
+        new CharacterSelectionScene().Click(button);
+        Assert.Equal(number, CharacterSelectionScript.character);
+        Assert.Equal("FirstScene", SceneManager.loadedScene);
+    }
+
+    [Fact]
+    public void PlayLoadsCharacterSelection()
+    {
+        new CharacterSelectionScene().Click("play");
+        Assert.Equal("CharacterSelection", SceneManager.loadedScene);
+    }
+
+    [Fact]
+    public void BacktoMainShowsTheAdCachedAtStartThenCachesOneWhenNoneIsCached()
+    {
+        var scene = new CharacterSelectionScene();
+        Assert.True(Chartboost.hasInterstitial(CBLocation.Default));
+        scene.Click("backButton");
+        Assert.False(Chartboost.hasInterstitial(CBLocation.Default));
+        Assert.Equal("MainScene", SceneManager.loadedScene);
+        scene.Click("backButton");
+        Assert.True(Chartboost.hasInterstitial(CBLocation.Default));
+    }
+
+    [Fact]
+    public void StartUnlocksWhatWasSaved()
+    {
+        Assert.Equal(AllLocked, new CharacterSelectionScene().Clickable());
+        PlayerPrefs.SetInt("cat", 1);
+        Assert.Equal("backButton boyCharacter catCharacter dogLock birdLock play", new CharacterSelectionScene().Clickable());
+        PlayerPrefs.SetInt("all", 1);
+        Assert.Equal(AllUnlocked, new CharacterSelectionScene().Clickable());
+    }
+
+    [Fact]
+    public void LockOpensTheBuyPanelAndBackClosesItApplyingSavedUnlocks()
+    {
+        var scene = new CharacterSelectionScene();
+        scene.Click("dogLock");
+        Assert.Equal("buyAll buyDog buyCat buyBird buyBack play", scene.Clickable());
+        PlayerPrefs.SetInt("dog", 1);
+        scene.Click("buyBack");
+        Assert.Equal("backButton boyCharacter dogCharacter catLock birdLock play", scene.Clickable());
+    }
+}
