@@ -115,17 +115,35 @@ public class CharacterSelectionScript : MonoBehaviour
     }
     public void allCharacterUnlock()
     {
+        if (Billing.Store.Buy("all"))
+        {
+            PlayerPrefs.SetInt("all", 1);
+            allCharacterUnlocked();
+        }
     }
     public void dogCharacterUnlock()
     {
-
-
+        if (Billing.Store.Buy("dog"))
+        {
+            PlayerPrefs.SetInt("dog", 1);
+            dogCharacterUnlocked();
+        }
     }
     public void catCharacterUnlock()
     {
+        if (Billing.Store.Buy("cat"))
+        {
+            PlayerPrefs.SetInt("cat", 1);
+            catCharacterUnlocked();
+        }
     }
     public void birdCharacterUnlock()
     {
+        if (Billing.Store.Buy("bird"))
+        {
+            PlayerPrefs.SetInt("bird", 1);
+            birdCharacterUnlocked();
+        }
     }
     public void back()
     {

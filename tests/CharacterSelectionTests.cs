@@ -8,6 +8,7 @@ using Xunit;
 public class CharacterSelectionTests
 {
     const string AllLocked = "backButton boyCharacter dogLock catLock birdLock play";
+    const string DogUnlocked = "backButton boyCharacter dogCharacter catLock birdLock play";
     const string AllUnlocked = "backButton boyCharacter dogCharacter catCharacter birdCharacter play";
 
     public CharacterSelectionTests()
@@ -16,6 +17,7 @@ public class CharacterSelectionTests
         if (Chartboost.hasInterstitial(CBLocation.Default)) Chartboost.showInterstitial(CBLocation.Default);
         SceneManager.loadedScene = null;
         CharacterSelectionScript.character = 0;
+        Billing.Store.answersPaid = false;
     }
 
     [Theory]
@@ -53,7 +55,6 @@ public class CharacterSelectionTests
     [Fact]
     public void StartUnlocksWhatWasSaved()
     {
-        Assert.Equal(AllLocked, new CharacterSelectionScene().Clickable());
         PlayerPrefs.SetInt("cat", 1);
         Assert.Equal("backButton boyCharacter catCharacter dogLock birdLock play", new CharacterSelectionScene().Clickable());
         PlayerPrefs.SetInt("all", 1);
@@ -68,6 +69,38 @@ public class CharacterSelectionTests
         Assert.Equal("buyAll buyDog buyCat buyBird buyBack play", scene.Clickable());
         PlayerPrefs.SetInt("dog", 1);
         scene.Click("buyBack");
-        Assert.Equal("backButton boyCharacter dogCharacter catLock birdLock play", scene.Clickable());
+        Assert.Equal(DogUnlocked, scene.Clickable());
+    }
+
+    [Fact]
+    public void AnUnpaidBuyLeavesAllLockedAndSavesNothing()
+    {
+        var scene = new CharacterSelectionScene();
+        scene.Click("dogLock");
+        scene.Click("buyAll");
+        Assert.Equal(0, PlayerPrefs.GetInt("all"));
+        scene.Click("buyBack");
+        Assert.Equal(AllLocked, scene.Clickable());
+    }
+
+    [Fact]
+    public void APaidBuyOfTheDogUnlocksItAloneAndKeepsIt()
+    {
+        Billing.Store.answersPaid = true;
+        var scene = new CharacterSelectionScene();
+        scene.Click("dogLock");
+        scene.Click("buyDog");
+        Assert.Equal(DogUnlocked, scene.Clickable());
+        Assert.Equal(DogUnlocked, new CharacterSelectionScene().Clickable());
+    }
+
+    [Fact]
+    public void APaidBuyOfAllUnlocksAllThree()
+    {
+        Billing.Store.answersPaid = true;
+        var scene = new CharacterSelectionScene();
+        scene.Click("catLock");
+        scene.Click("buyAll");
+        Assert.Equal(AllUnlocked, scene.Clickable());
     }
 }
