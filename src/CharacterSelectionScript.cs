@@ -251,6 +251,7 @@ public class CharacterSelectionScript : MonoBehaviour
 
     }
     void Start () {
+        Instance = this;
         // Caching on entry gives an ad time to load before BacktoMain tries to show one.
         ChartboostSDK.Chartboost.cacheInterstitial(ChartboostSDK.CBLocation.Default);
 

@@ -53,12 +53,14 @@ public class CharacterSelectionTests
     }
 
     [Fact]
-    public void StartUnlocksWhatWasSaved()
+    public void StartUnlocksWhatWasSavedAndSetsInstance()
     {
         PlayerPrefs.SetInt("cat", 1);
         Assert.Equal("backButton boyCharacter catCharacter dogLock birdLock play", new CharacterSelectionScene().Clickable());
         PlayerPrefs.SetInt("all", 1);
-        Assert.Equal(AllUnlocked, new CharacterSelectionScene().Clickable());
+        var scene = new CharacterSelectionScene();
+        Assert.Equal(AllUnlocked, scene.Clickable());
+        Assert.Same(scene.screen, CharacterSelectionScript.Instance);
     }
 
     [Fact]
