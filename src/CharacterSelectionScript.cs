@@ -80,7 +80,7 @@ public class CharacterSelectionScript : MonoBehaviour
 	{
 		SceneManager.LoadScene ("CharacterSelection");		
 	}
-    IEnumerator Example()
+    IEnumerator ShowInterstitialAndWait()
     {
 
         showCBInterstitial();
@@ -89,9 +89,9 @@ public class CharacterSelectionScript : MonoBehaviour
     public void BacktoMain()
     {
        
-        // StartCoroutine runs Example up to its first yield straight away, so the interstitial is
-        // requested before the scene load below.
-        StartCoroutine(Example());
+        // StartCoroutine runs ShowInterstitialAndWait up to its first yield straight away, so the
+        // interstitial is requested before the scene load below.
+        StartCoroutine(ShowInterstitialAndWait());
         SceneManager.LoadScene("MainScene");
     }
 
